@@ -1,0 +1,8 @@
+// Stand-in for the Unity UI's Text: only the string it shows.
+namespace UnityEngine.UI
+{
+    public class Text : Component
+    {
+        public string text;
+    }
+}
