@@ -27,7 +27,8 @@ namespace UnityEngine
             EndFrame();
         }
 
-        public static void Frame(float step)
+        // Input (a button, a touch, the bike's physics) comes after Start and before Update, as in the engine.
+        public static void Frame(float step, Action input = null)
         {
             Time.deltaTime = step;
             Time.time += step;
@@ -37,6 +38,7 @@ namespace UnityEngine
                 component.started = true;
                 component.Message("Start");
             }
+            input?.Invoke();
             foreach (var component in live)
                 component.Message("Update");
             Input.down.Clear();

@@ -7,6 +7,8 @@ namespace UnityEngine
     public record struct Vector3(float x, float y, float z)
     {
         public static Vector3 up => new Vector3(0, 1, 0);
+
+        public override string ToString() => FormattableString.Invariant($"({x:0.###}, {y:0.###}, {z:0.###})");
     }
 
     public record struct Quaternion(float x, float y, float z, float w)
@@ -25,6 +27,8 @@ namespace UnityEngine
             a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
             a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
             a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+
+        public override string ToString() => FormattableString.Invariant($"({x:0.###}, {y:0.###}, {z:0.###}, {w:0.###})");
     }
 
     public record struct Rect(float x, float y, float width, float height)
