@@ -44,7 +44,7 @@ public class BannerAd : MonoBehaviour
 		else
 		{
 			float ratio = 1f - ((height + padding)  / (float)Screen.height);
-			mainCamera.rect = new Rect(0, 0, 1f, 1f - ratio);
+			mainCamera.rect = new Rect(0, 1f - ratio, 1f, ratio);
 		}
 	}
 
