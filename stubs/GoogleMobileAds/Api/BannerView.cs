@@ -33,8 +33,7 @@ namespace GoogleMobileAds.Api
 
         void IAdListener.FireAdLoaded()
         {
-            if (AdLoaded != null)
-                AdLoaded(this, EventArgs.Empty);
+            AdLoaded?.Invoke(this, EventArgs.Empty);
         }
 
         void IAdListener.FireAdFailedToLoad(string message) { }
