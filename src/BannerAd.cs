@@ -73,6 +73,9 @@ public class BannerAd : MonoBehaviour
 		
 		if(bannerView != null)
 			bannerView.Hide();
+
+		if(level != 2 && bannerView != null)
+			bannerView.Destroy();
 	}
 
 }
